@@ -68,11 +68,9 @@ namespace NewtShopWhiteSoup
         private bool PlayerHasClover()
         {
             bool playerHasClover = false;
-            // Every CharacterMaster is checked, not only players, so a non-player master holding
-            // the item also triggers the lock.
-            foreach (CharacterMaster playerController in CharacterMaster.instancesList)
+            foreach (var playerController in PlayerCharacterMasterController.instances)
             {
-                if (playerController.inventory.GetItemCount(DLC1Content.Items.CloverVoid) != 0)
+                if (playerController.master.inventory.GetItemCount(DLC1Content.Items.CloverVoid) != 0)
                 {
                     playerHasClover = true;
                 }

@@ -73,7 +73,7 @@ namespace UnityEngine.SceneManagement
         internal readonly List<GameObject> roots = new();
         public GameObject[] GetRootGameObjects() => roots.ToArray();
     }
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
     public static class SceneManager
     {
         static Scene activeScene = new();
@@ -118,8 +118,12 @@ namespace RoR2
     public class PurchaseInteraction : MonoBehaviour { }
     public class CharacterMaster
     {
-        public static readonly List<CharacterMaster> instancesList = new();
         public readonly Inventory inventory = new();
+    }
+    public class PlayerCharacterMasterController : MonoBehaviour
+    {
+        public static readonly List<PlayerCharacterMasterController> instances = new();
+        public CharacterMaster master;
     }
     public class Inventory
     {

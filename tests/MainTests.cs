@@ -18,14 +18,15 @@ public class MainTests
     [InlineData("bazaar", 0, true, 1)]
     [InlineData("bazaar", 1, true, 2)]
     [InlineData("bazaar", 1, false, 1)]
+    [InlineData("bazaar", 1, true, 1, false)]
     [InlineData("moon", 1, true, 0)]
-    public void LoadScene(string scene, int blooms, bool restrict, int placed)
+    public void LoadScene(string scene, int blooms, bool restrict, int placed, bool player = true)
     {
         NetworkServer.objects.Clear();
-        CharacterMaster.instancesList.Clear();
+        PlayerCharacterMasterController.instances.Clear();
         var master = new CharacterMaster();
         master.inventory.GiveItem(DLC1Content.Items.CloverVoid, blooms);
-        CharacterMaster.instancesList.Add(master);
+        PlayerCharacterMasterController.instances.Add(new() { master = player ? master : new() });
         Main.RestrictBenthicAccess.Value = restrict;
         SceneManager.LoadScene(scene);
         var objects = SceneManager.GetActiveScene().GetRootGameObjects();
