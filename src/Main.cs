@@ -36,9 +36,7 @@ namespace NewtShopWhiteSoup
 
         private void SceneManager_sceneLoaded(Scene arg0, LoadSceneMode arg1)
         {
-            // The active scene is checked rather than the loaded one, so an additive load while
-            // the bazaar is active would spawn a second cauldron.
-            if (SceneManager.GetActiveScene().name != "bazaar")
+            if (arg0.name != "bazaar")
                 return;
 
             // WaitForCompletion blocks this frame until the prefab loads, so the cauldron exists

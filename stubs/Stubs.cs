@@ -73,16 +73,18 @@ namespace UnityEngine.SceneManagement
         internal readonly List<GameObject> roots = new();
         public GameObject[] GetRootGameObjects() => roots.ToArray();
     }
-    public enum LoadSceneMode { Single }
+    public enum LoadSceneMode { Single, Additive }
     public static class SceneManager
     {
         static Scene activeScene = new();
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
         public static Scene GetActiveScene() => activeScene;
-        public static void LoadScene(string sceneName)
+        public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single)
         {
-            activeScene = new() { name = sceneName };
-            sceneLoaded?.Invoke(activeScene, LoadSceneMode.Single);
+            var scene = new Scene { name = sceneName };
+            if (mode == LoadSceneMode.Single)
+                activeScene = scene;
+            sceneLoaded?.Invoke(scene, mode);
         }
     }
 }

@@ -29,6 +29,7 @@ public class MainTests
         PlayerCharacterMasterController.instances.Add(new() { master = player ? master : new() });
         Main.RestrictBenthicAccess.Value = restrict;
         SceneManager.LoadScene(scene);
+        SceneManager.LoadScene("moon", LoadSceneMode.Additive);
         var objects = SceneManager.GetActiveScene().GetRootGameObjects();
         Assert.Equal(new[] { new Vector3(-139.5299f, -25.0618f, -19.1972f), new Vector3(-138.9391f, -26.6109f, -19.1972f) }.Take(placed), objects.Select(gameObject => gameObject.transform.position));
         Assert.Equal(objects.Take(1), NetworkServer.objects);
